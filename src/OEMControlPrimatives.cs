@@ -3,6 +3,13 @@ using System;
 internal partial class NNWMitigateOperationData : EventArgs
 {
   /// <summary>
+  /// Stores a copy of the values, as set_Value does.
+  /// </summary>
+  public NNWMitigateOperationData(ref SynoRel.MNNMitigationControl.PibData iValues)
+  {
+    set_Value(ref iValues);
+  }
+  /// <summary>
   /// Builds a fresh PibData field by field. Changing the returned struct never alters the stored
   /// Values.
   /// </summary>

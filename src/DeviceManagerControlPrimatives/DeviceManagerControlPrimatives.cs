@@ -372,11 +372,71 @@ namespace DeviceManagerControlPrimatives
             mImageType = ipFirmwareVersion.mImageType;
             mSDRAMType = ipFirmwareVersion.mSDRAMType;
 
-            mImageType = new MMImageType ();
-
             mFamily = ipFirmwareVersion.mFamily;
             mBuildDate = ipFirmwareVersion.mBuildDate;
             mReleaseType = ipFirmwareVersion.mReleaseType;
+        }
+        /// <summary>
+        /// Reads the NUL-terminated ASCII version string a device reports, such as
+        /// "INT6400-MAC-4-1-4102-0-1-3.2-3679-20081119-FINAL-2". Up to MAX_TOKENS tokens separated by
+        /// '-' fill the fields in the order ToString writes them; numbers are decimal. Fields whose
+        /// tokens are absent keep the not-read values of the default constructor.
+        /// </summary>
+        public unsafe MMFirmwareVersion (sbyte* iFirmwareVersion) : this () {
+            string [] lTokens = new string (iFirmwareVersion).Split ('-');
+            for (int lIndex = 0; lIndex < lTokens.Length && lIndex < (int)EMFirmwareVersion.MAX_TOKENS; lIndex++) {
+                string lToken = lTokens [lIndex];
+                switch (lIndex) {
+                    case 0:
+                        mFamily = lToken;
+                        break;
+                    case 1:
+                        fixed (sbyte* lType = Array.ConvertAll (System.Text.Encoding.ASCII.GetBytes (lToken + "\0"), lByte => (sbyte)lByte)) {
+                            mImageType = new MMImageType (lType);
+                        }
+                        break;
+                    case 2:
+                        mMajorVersion = UInt32.Parse (lToken);
+                        break;
+                    case 3:
+                        mMinorVersion = UInt32.Parse (lToken);
+                        break;
+                    case 4:
+                        mCompositeVersion = UInt32.Parse (lToken);
+                        break;
+                    case 5:
+                        mEngineeringVersion = UInt32.Parse (lToken);
+                        break;
+                    case 6:
+                        mSustainingVersion = UInt32.Parse (lToken);
+                        break;
+                    case 7:
+                        string [] lPibVersion = lToken.Split ('.');
+                        mPibVersion = new MMPibVersion (Byte.Parse (lPibVersion [0]), Byte.Parse (lPibVersion [1]));
+                        break;
+                    case 8:
+                        mBuildNumber = UInt32.Parse (lToken);
+                        break;
+                    case 9:
+                        mBuildDate = lToken;
+                        break;
+                    case 10:
+                        mReleaseType = lToken;
+                        break;
+                    default:
+                        mSDRAMType = Byte.Parse (lToken);
+                        break;
+                }
+            }
+        }
+        /// <summary>
+        /// The fields in the order the constructor reads them, joined by '-'. A PIB version not yet
+        /// read prints as 255.255.
+        /// </summary>
+        public override string ToString () {
+            MMPibVersion lPibVersion = new MMPibVersion (mPibVersion);
+            return (String.Join ("-", mFamily, mImageType, mMajorVersion, mMinorVersion, mCompositeVersion, mEngineeringVersion,
+                mSustainingVersion, lPibVersion.MajorVersion + "." + lPibVersion.MinorVersion, mBuildNumber, mBuildDate, mReleaseType, mSDRAMType));
         }
     }
     public class MMFirmware {
