@@ -145,6 +145,11 @@ namespace SynoRel
     private string          Temp;
     private bool       State;
     public PibData mValues;
+    public MNNMitigationControl()
+    {
+      InitializeComponent();
+      InitializeComponentEx();
+    }
     public void UpdatePib()
     {
       FireOnValueChanged();
@@ -180,6 +185,7 @@ namespace SynoRel
         {/* default to disable */
           this.NeighbourNetworkMitigationDisable.Checked    = true;
         }
+        mValues = value;
 
         // Cleared afterwards so that later user clicks reach the handler again.
         IgnoreGuiEvents = false;
