@@ -502,7 +502,7 @@ namespace DeviceManagerControlPrimatives
         private MNetworkID mNID;
         private MMacAddress mCCOMacAddress;
         private MMacAddress mSTA1stBrgAddress;
-        private MCCAvStationList mRemoteStations;
+        private MCCAvStationList mRemoteStations = new MCCAvStationList ();
         public enum STATE {
             DeviceRemoved = 4,
             InitialState = 3,
@@ -885,8 +885,10 @@ namespace DeviceManagerControlPrimatives
         }
         private System.Threading.AutoResetEvent mWaitEvent;
         public void Lock () {
+            mWaitEvent.WaitOne ();
         }
         public void UnLock () {
+            mWaitEvent.Set ();
         }
         public void ClearStation () {
             mStation = null;
