@@ -5,8 +5,12 @@ public unsafe class VersionTests
 {
     const string cVersion = "INT6400-MAC-4-1-4102-0-1-3.2-3679-20081119-FINAL-2";
 
+    static sbyte [] Ascii (string iText) {
+        return (System.Array.ConvertAll (System.Text.Encoding.ASCII.GetBytes (iText + "\0"), lByte => (sbyte)lByte));
+    }
+
     static MMFirmwareVersion Read (string iText) {
-        fixed (sbyte* lText = System.Array.ConvertAll (System.Text.Encoding.ASCII.GetBytes (iText + "\0"), lByte => (sbyte)lByte)) {
+        fixed (sbyte* lText = Ascii (iText)) {
             return (new MMFirmwareVersion (lText));
         }
     }
@@ -31,7 +35,7 @@ public unsafe class VersionTests
         Assert.Equal (cVersion, lCopy.ToString ());
         lStation.FirmwareVersion = Read (cVersion);
         Assert.Equal (cVersion, lStation.VersionString);
-        fixed (sbyte* lText = System.Array.ConvertAll (System.Text.Encoding.ASCII.GetBytes ("INT6300-MAC-3\0"), lByte => (sbyte)lByte)) {
+        fixed (sbyte* lText = Ascii ("INT6300-MAC-3")) {
             lStation.set_FirmwareVersion (lText);
         }
         Assert.StartsWith ("INT6300-MAC-3-4294967295-", lStation.VersionString);
