@@ -674,10 +674,10 @@ namespace DeviceManagerControlPrimatives
             get {
                 return (mNID);
             }	//get
-            // This compares references, so assigning an equal but distinct ID still copies it and
-            // flags a change. The stored value is a copy.
+            // This compares the bytes, so assigning an equal ID leaves the value and the changed flag
+            // alone. The stored value is a copy.
             set {
-                if ((object)value != (object)mNID) {
+                if (value != mNID) {
                     mNID = new MNetworkID (value);
                     mChanged = true;
                 }	//endif
@@ -812,12 +812,12 @@ namespace DeviceManagerControlPrimatives
             }
         }
         /// <summary>
-        /// This builds a new ID from the pointer, which is always a different reference. So every
-        /// call replaces mNID and sets the flag.
+        /// This builds a new ID from the pointer. Only an ID whose bytes differ from the stored one
+        /// replaces mNID and sets the flag.
         /// </summary>
         unsafe public void set_NID (byte* iNID) {
             MNetworkID lNID = new MNetworkID (iNID);
-            if ((object)lNID != (object)mNID) {
+            if (lNID != mNID) {
                 mNID = lNID;
                 mChanged = true;
             }	//endif
@@ -935,7 +935,7 @@ namespace DeviceManagerControlPrimatives
         }
         public override bool Equals (object iObj) {
             if (iObj != null && this.GetType () == iObj.GetType ()) {
-                return false;
+                return (StructuralComparisons.StructuralEqualityComparer.Equals (InnerList.ToArray (), (iObj as MCCAvStationList).InnerList.ToArray ()));
             }
             return false;
         }

@@ -229,8 +229,10 @@ namespace SynoRel
       };
       PibData lValues = Values;
       lValues.CorrelThreshold        = lCorrelThreshold[0].Value;
+      mValues = lValues;
       lValues = Values;
       lValues.OutputPowerLevel       = lMitigatOutputPower[0].Value;
+      mValues = lValues;
 
       if(this.NeighbourNetworkMitigationDynamic.Checked == true)
       {
@@ -242,6 +244,7 @@ namespace SynoRel
         lValues = Values;
         lValues.NNWMitigateOperation = ((uint)PibData.tNeighbourNetworkMitigationOperation.eDisabled);
       }
+      mValues = lValues;
     }
     /// <summary>
     /// Hides the threshold, power and SNR widgets and both Static options, leaving only Disable and

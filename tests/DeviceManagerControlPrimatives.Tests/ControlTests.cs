@@ -33,7 +33,7 @@ public class ControlTests
         EventArgs lArgs = null;
         using (Host (lControl)) {
             Assert.True (lControl.NeighbourNetworkMitigationDisable.Checked);
-            Assert.Equal (new PibData (0, 0, 0), lControl.Values);
+            Assert.Equal (new PibData (0, 0x04CB, 1), lControl.Values);
             lControl.UpdatePib ();
             lControl.OnValueChanged += (iSource, iArgs) => lArgs = iArgs;
             lControl.NeighbourNetworkMitigationDynamic.Checked = true;
