@@ -49,7 +49,7 @@ namespace DeviceManagerControlPrimatives
         public bool IsMulticast () {
             // This tests the lowest bit of the first byte. For example, 0x01 gives true and 0x00
             // gives false.
-            return ((byte)(mValue [0] & 0x01) == 0x01);
+            return ((mValue [0] & 0x01) == 0x01);
         }
         /// <summary>
         /// This compares references only, as the cast to object skips operator overloads.
@@ -154,8 +154,8 @@ namespace DeviceManagerControlPrimatives
         /// least two chars.
         /// </summary>
         public unsafe static MMPibVersion op_Assign (MMPibVersion rLCMA, char* iValue) {
-            rLCMA.mMajorVersion = (byte)(*(UInt16*)(iValue + 0));
-            rLCMA.mMinorVersion = (byte)(*(UInt16*)(iValue + 1));
+            rLCMA.mMajorVersion = (byte)iValue [0];
+            rLCMA.mMinorVersion = (byte)iValue [1];
             return (rLCMA);
         }
 
@@ -523,26 +523,19 @@ namespace DeviceManagerControlPrimatives
         /// </summary>
         public static bool Equals (object iLObj, object iRObj) {
             if (iLObj != null && iRObj != null && iLObj.GetType () == iRObj.GetType ()) {
-                MAvStation LMac;
-                MAvStation RMac;
-                LMac = (MAvStation)(iLObj);
-                RMac = (MAvStation)(iRObj);
-                return (LMac.MacAddress == RMac.MacAddress);
-
+                return (((MAvStation)iLObj).MacAddress == ((MAvStation)iRObj).MacAddress);
             }
             return false;
         }
         public bool Equals (MAvStation iObj) {
             if (iObj != null && this.GetType () == iObj.GetType ()) {
-                MAvStation lMac = iObj as MAvStation;
-                return (lMac.MacAddress == this.MacAddress);
+                return (iObj.MacAddress == this.MacAddress);
             }
             return (false);
         }
         public override bool Equals (object iObj) {
             if (iObj != null && this.GetType () == iObj.GetType ()) {
-                MAvStation lMac = iObj as MAvStation;
-                return (lMac.MacAddress == this.MacAddress);
+                return ((iObj as MAvStation).MacAddress == this.MacAddress);
             }
             return (false);
         }
@@ -915,21 +908,13 @@ namespace DeviceManagerControlPrimatives
         /// </summary>
         public static bool Equals (MAvStation iLObj, MAvStation iRObj) {
             if (iLObj != null && iRObj != null && iLObj.GetType () == iRObj.GetType ()) {
-                MAvStation LMac;
-                MAvStation RMac;
-                LMac = (MAvStation)(iLObj);
-                RMac = (MAvStation)(iRObj);
-                return (LMac.MacAddress == RMac.MacAddress);
+                return (iLObj.MacAddress == iRObj.MacAddress);
             }
             return false;
         }
         public static bool Equals (object iLObj, object iRObj) {
             if (iLObj != null && iRObj != null && iLObj.GetType () == iRObj.GetType ()) {
-                MAvStation LMac;
-                MAvStation RMac;
-                LMac = (MAvStation)(iLObj);
-                RMac = (MAvStation)(iRObj);
-                return (LMac.MacAddress == RMac.MacAddress);
+                return (((MAvStation)iLObj).MacAddress == ((MAvStation)iRObj).MacAddress);
             }
             return false;
         }
@@ -1084,7 +1069,6 @@ namespace DeviceManagerControlPrimatives
         /// allows MAvStation only, by exact type match, so the list never holds a foreign object.
         /// </summary>
         protected override void OnValidate (Object iValue) {
-            string iString = iValue.GetType ().ToString ();
             if (iValue.GetType () != System.Type.GetType ("DeviceManagerControlPrimatives.MAvStation")) {
                 throw new ArgumentException ("value must be of type MAvStation+MElement{0}.", "iValue");
             }
@@ -1121,8 +1105,7 @@ namespace DeviceManagerControlPrimatives
         /// A null value or a non-MMacAddress value is rejected by OnValidate before it is added.
         /// </summary>
         public int Add (MMacAddress iValue) {
-            int lIndex = List.Add (iValue);
-            return lIndex;
+            return List.Add (iValue);
         }
         public int IndexOf (MMacAddress iValue) {
             return List.IndexOf (iValue);

@@ -171,7 +171,7 @@ namespace DeviceManagerControlPrimatives
       // copy iSourceMethod
       mSourceMethod   = iSourceMethod;
       mSeverity       = iSeverity;
-      mWinErrorCode   = (uint)iWinErrorCode;
+      mWinErrorCode   = iWinErrorCode;
       mAppErrorCode   = iAppErrorCode;
 
       // copy iWinErrorMsg

@@ -158,16 +158,14 @@ namespace SynoRel
     {
       get
       {
-        bool result = true;
-        return (result && State);
+        return State;
       }
     }
     public PibData Values
     {
       get
       {
-        PibData lResult = mValues;
-        return lResult;
+        return mValues;
       }
 
       set
