@@ -343,7 +343,6 @@ namespace DeviceManagerControlPrimatives
             this.mSustainingVersion = 0xffffffff;
             this.mBuildNumber = 0xffffffff;
             mFamily = String.Empty;
-            mImageType = null;
             mBuildDate = "";
             mReleaseType = "";
             mSDRAMType = 0xff;
@@ -832,13 +831,10 @@ namespace DeviceManagerControlPrimatives
         /// The first assignment creates the state object and counts as a change. Later assignments
         /// flag a change only when the byte differs.
         /// </summary>
-        unsafe public byte PowerLineState {
+        public byte PowerLineState {
             set {
                 if (mPowerLineState == null) {		//see if it was not created for the first time
                     mPowerLineState = new MPowerLineState (value);
-                    if (mPowerLineState == null) {
-                        throw (new Exception ());
-                    }
                     mChanged = true;
                 } else {							//it was created previously, see if value changed
                     if (mPowerLineState.Value != value) {
@@ -863,7 +859,6 @@ namespace DeviceManagerControlPrimatives
     public class MMStationEx {
         public MMStationEx () {
             mStation = null;
-            mWaitEvent = null;
             mWaitEvent = new System.Threading.AutoResetEvent (false);
         }
 
@@ -967,7 +962,7 @@ namespace DeviceManagerControlPrimatives
         /// calls MAvStation.Equals, which compares MAC addresses alone, so any stored station with
         /// the same address matches whatever its other fields hold.
         /// </summary>
-        public unsafe int IndexOf (MMacAddress pStationMacAddress) {
+        public int IndexOf (MMacAddress pStationMacAddress) {
             MAvStation lStation;
 
             if ((object)pStationMacAddress == null) {
@@ -976,9 +971,6 @@ namespace DeviceManagerControlPrimatives
             // The initializer's MacAddress setter stores a copy of the argument, so the caller's
             // address object is never held by the list.
             lStation = new MAvStation { MacAddress = pStationMacAddress };
-            if (lStation == null) {
-                throw new Exception ();
-            }
             return List.IndexOf (lStation);
         }
         public int IndexOf (MAvStation pStation) {
@@ -987,7 +979,7 @@ namespace DeviceManagerControlPrimatives
             }
             return List.IndexOf (pStation);
         }
-        public unsafe void Insert (int index, MAvStation iAvStation) {
+        public void Insert (int index, MAvStation iAvStation) {
             if (iAvStation == null) {
                 throw new Exception ();
             }
@@ -1010,22 +1002,19 @@ namespace DeviceManagerControlPrimatives
                 List.Remove (iAvStation);
             }
         }
-        public unsafe void RemoveStation (MMacAddress pStationMacAddress) {
+        public void RemoveStation (MMacAddress pStationMacAddress) {
             MAvStation lStation;
             if ((object)pStationMacAddress != null) {
                 // The removal matches by MAC address through MAvStation.Equals. If two entries
                 // share an address, only the first one found is removed.
                 lStation = new MAvStation { MacAddress = pStationMacAddress };
-                if (lStation == null) {
-                    throw new Exception ();
-                }
                 List.Remove (lStation);
             }
         }
         /// <summary>
         /// A null address counts as not found.
         /// </summary>
-        public unsafe bool Contains (MMacAddress pStationMacAddress) {
+        public bool Contains (MMacAddress pStationMacAddress) {
             // For this app, we will route all index queries via the station
             // object, since it contains the MAC address.  We will use a
             // temporarily constructed station object, since thats all
@@ -1035,9 +1024,6 @@ namespace DeviceManagerControlPrimatives
                 return false;
             }
             lStation = new MAvStation { MacAddress = pStationMacAddress };
-            if (lStation == null) {
-                throw new Exception ();
-            }
             return (List.Contains (lStation));
         }
         public bool Contains (MAvStation iAvStation) {
