@@ -11,21 +11,21 @@ internal partial class NNWMitigateOperationData : EventArgs
   }
   /// <summary>
   /// Builds a fresh PibData field by field. Changing the returned struct never alters the stored
-  /// Values.
+  /// values.
   /// </summary>
   public SynoRel.MNNMitigationControl.PibData Value
   {
     get
     {
       SynoRel.MNNMitigationControl.PibData lResult = new SynoRel.MNNMitigationControl.PibData();
-      lResult.CorrelThreshold       = this.Values.CorrelThreshold;
-      lResult.NNWMitigateOperation  = this.Values.NNWMitigateOperation;
-      lResult.OutputPowerLevel      = this.Values.OutputPowerLevel;
+      lResult.CorrelThreshold       = this.mValues.CorrelThreshold;
+      lResult.NNWMitigateOperation  = this.mValues.NNWMitigateOperation;
+      lResult.OutputPowerLevel      = this.mValues.OutputPowerLevel;
       return lResult;
     }
     set
     {
-      Values = value;
+      mValues = value;
     }
   }
   /// <summary>
@@ -34,9 +34,9 @@ internal partial class NNWMitigateOperationData : EventArgs
   /// </summary>
   public void set_Value(ref SynoRel.MNNMitigationControl.PibData iValues)
   {
-    Values = iValues;
+    mValues = iValues;
   }
-  private SynoRel.MNNMitigationControl.PibData Values;
+  private SynoRel.MNNMitigationControl.PibData mValues;
 }
 /// <summary>
 /// Id and name are set only by the constructor and cannot change afterwards.

@@ -17,7 +17,7 @@ namespace DeviceManagerControlPrimatives
             /// The combined mask is 0x30 | 0x0f = 0x3f. It keeps the security-mode bits and the low
             /// nibble of the same byte.
             /// </summary>
-            eSecurityByteMask = 0x30 | 0x0f,
+            eSecurityByteMask = eSecurityMode | eNIDNibbleMask,
             /// <summary>
             /// A network ID is 7 bytes long.
             /// </summary>
